@@ -9,6 +9,7 @@ namespace SnakeScore2
 	/// <summary>
 	///		Summary description for SnakeScore.
 	/// </summary>
+	[WebService(Namespace="http://snakelab/")]
 	public class SnakeScore : System.Web.Services.WebService
 	{
         const string XmlDataSetSchemeString = "<xs:schema id=\"NewDataSet\" xmlns=\"\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" xmlns:msdata=\"urn:schemas-microsoft-com:xml-msdata\"><xs:element name=\"NewDataSet\" msdata:IsDataSet=\"true\" msdata:Locale=\"en-GB\"><xs:complexType><xs:choice maxOccurs=\"unbounded\"><xs:element name=\"SnakeScores\"><xs:complexType><xs:sequence><xs:element name=\"Id\" type=\"xs:int\" minOccurs=\"0\" /><xs:element name=\"Initials\" type=\"xs:string\" minOccurs=\"0\" /><xs:element name=\"SnakeLength\" type=\"xs:short\" minOccurs=\"0\" /><xs:element name=\"DelegateId\" type=\"xs:string\" minOccurs=\"0\" /><xs:element name=\"DateScored\" type=\"xs:dateTime\" minOccurs=\"0\" /></xs:sequence></xs:complexType></xs:element></xs:choice></xs:complexType></xs:element></xs:schema>";

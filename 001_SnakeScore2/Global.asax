@@ -1,0 +1,1 @@
+<%@ Application Inherits="SnakeScore2.Global" %>

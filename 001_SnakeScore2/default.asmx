@@ -1,0 +1,1 @@
+<%@ WebService Class="SnakeScore2.SnakeScore" %>
