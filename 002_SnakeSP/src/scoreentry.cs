@@ -221,7 +221,7 @@ namespace SnakeSP
 		private void menuItem1_Click(object sender, System.EventArgs e)
 		{
 			Scores s = new Scores();
-			s.Url="http://scorehost.example/snakescores/default.asmx";
+			s.Url=System.Configuration.ConfigurationManager.AppSettings["ScoreServiceUrl"] ?? "http://scorehost.example/snakescores/default.asmx";
 			try
 			{
 				
