@@ -68,7 +68,7 @@ namespace SnakeScore2
 		public DataSet GetScores()
 		{
             lock (Global.ScoresDS) {
-                return Global.ScoresDS;
+                return Global.ScoresDS.Copy();
             }
 		}
 	}
